@@ -74,10 +74,18 @@ namespace OBDEDEX.STLImport
 		{
 			((Command)sender).IsEnabled = true;
 		}
+		public void Register_Executing(object sender, EventArgs e)
+		{
+			Module1.Register();
+		}
 
 		public void About_Updating(object sender, EventArgs e)
 		{
 			((Command)sender).IsEnabled = true;
+		}
+		public void About_Executing(object sender, EventArgs e)
+		{
+			Module1.About();
 		}
 
 		private void InitializeImport()

@@ -33,6 +33,7 @@ public class AddInTests
 		BitConverter.GetBytes(5f).CopyTo(data, 124);
 		File.WriteAllBytes(file, data);
 		Module1.Import(file);
+		File.Delete(file);
 		Assert.Equal(1.5, Window.ActiveWindow.Document.MainPart.Bodies[0].Edges[0].EndPoint.X);
 		Assert.Equal(5, Window.ActiveWindow.Document.MainPart.Bodies[1].Edges[2].StartPoint.Y);
 	}

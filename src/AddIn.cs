@@ -7,7 +7,7 @@ using System.IO;
 
 namespace OBDEDEX.STLImport
 {
-	public partial class AddIn : AddInBase, SpaceClaim.Api.V4.Extensibility.IExtensibility, SpaceClaim.Api.V4.Extensibility.IRibbonExtensibility,  SpaceClaim.Api.V4.Extensibility.ICommandExtensibility
+	public partial class AddIn : AddInBase, IExtensibility, IRibbonExtensibility, ICommandExtensibility
 
 	{
 		
@@ -30,7 +30,7 @@ namespace OBDEDEX.STLImport
 			// The resource name must match the embedded manifest name exactly. If it is absent,
 			// GetManifestResourceStream returns null and the StreamReader constructor throws
 			// ArgumentNullException.
-			using (StreamReader reader = new StreamReader(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Ribbon.xml")))
+			using (StreamReader reader = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("Ribbon.xml")))
 			{
 				return reader.ReadToEnd();
 			}
@@ -90,7 +90,7 @@ namespace OBDEDEX.STLImport
 
 		private void InitializeImport()
 		{
-			Command t0 = SpaceClaim.Api.V4.Command.Create("STLImport.Import");
+			Command t0 = Command.Create("STLImport.Import");
 			t0.Text = "Import";
 			t0.Hint = "Click to import a Stereolithography STL file";
 			// Keeps this command out of journal recording.
@@ -104,7 +104,7 @@ namespace OBDEDEX.STLImport
 
 		private void InitializeHelp()
 		{
-			Command t0 = SpaceClaim.Api.V4.Command.Create("STLImport.Help");
+			Command t0 = Command.Create("STLImport.Help");
 			t0.Text = "Help";
 			t0.Hint = "Click to display the STL Import for SpaceClaim help file";
 			t0.Journal = false;
@@ -115,7 +115,7 @@ namespace OBDEDEX.STLImport
 
 		private void InitializeRegister()
 		{
-			Command t0 = SpaceClaim.Api.V4.Command.Create("STLImport.Register");
+			Command t0 = Command.Create("STLImport.Register");
 			t0.Text = "Register";
 			t0.Hint = "Click to register your copy of STL Import for SpaceClaim";
 			t0.Journal = false;
@@ -126,7 +126,7 @@ namespace OBDEDEX.STLImport
 
 		private void InitializeAbout()
 		{
-			Command t0 = SpaceClaim.Api.V4.Command.Create("STLImport.About");
+			Command t0 = Command.Create("STLImport.About");
 			t0.Text = "About";
 			t0.Hint = "Click to display the STL Import for SpaceClaim about box";
 			t0.Journal = false;
@@ -135,17 +135,17 @@ namespace OBDEDEX.STLImport
 			t0.Executing += new EventHandler<EventArgs>(About_Executing);
 		}
 
-		private static System.Resources.ResourceManager resourceManager;
-		private static System.Resources.ResourceManager Resources
+		private static ResourceManager resourceManager;
+		private static ResourceManager Resources
 		{
 			get
 			{
-				if ((resourceManager == null))
+				if (resourceManager == null)
 				{
 					// Created on first use and then reused for every lookup. The base name must
 					// match the embedded .resources file, or GetObject throws
 					// MissingManifestResourceException.
-					resourceManager = new System.Resources.ResourceManager("STLImport.Resources", System.Reflection.Assembly.GetExecutingAssembly());
+					resourceManager = new ResourceManager("STLImport.Resources", Assembly.GetExecutingAssembly());
 				}
 				return resourceManager;
 			}

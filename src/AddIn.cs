@@ -90,49 +90,49 @@ namespace OBDEDEX.STLImport
 
 		private void InitializeImport()
 		{
-			Command t0 = Command.Create("STLImport.Import");
-			t0.Text = "Import";
-			t0.Hint = "Click to import a Stereolithography STL file";
+			Command command = Command.Create("STLImport.Import");
+			command.Text = "Import";
+			command.Hint = "Click to import a Stereolithography STL file";
 			// Keeps this command out of journal recording.
-			t0.Journal = false;
+			command.Journal = false;
 			// GetObject yields null when the key is absent, leaving the button without an icon. A
 			// resource that is not an Image makes this cast throw InvalidCastException.
-			t0.Image = (System.Drawing.Image)Resources.GetObject("Import");
-			t0.Updating += new EventHandler<EventArgs>(Import_Updating);
-			t0.Executing += new EventHandler<EventArgs>(Import_Executing);
+			command.Image = (System.Drawing.Image)Resources.GetObject("Import");
+			command.Updating += new EventHandler<EventArgs>(Import_Updating);
+			command.Executing += new EventHandler<EventArgs>(Import_Executing);
 		}
 
 		private void InitializeHelp()
 		{
-			Command t0 = Command.Create("STLImport.Help");
-			t0.Text = "Help";
-			t0.Hint = "Click to display the STL Import for SpaceClaim help file";
-			t0.Journal = false;
-			t0.Image = (System.Drawing.Image)Resources.GetObject("Help");
-			t0.Updating += new EventHandler<EventArgs>(Help_Updating);
-			t0.Executing += new EventHandler<EventArgs>(Help_Executing);
+			Command command = Command.Create("STLImport.Help");
+			command.Text = "Help";
+			command.Hint = "Click to display the STL Import for SpaceClaim help file";
+			command.Journal = false;
+			command.Image = (System.Drawing.Image)Resources.GetObject("Help");
+			command.Updating += new EventHandler<EventArgs>(Help_Updating);
+			command.Executing += new EventHandler<EventArgs>(Help_Executing);
 		}
 
 		private void InitializeRegister()
 		{
-			Command t0 = Command.Create("STLImport.Register");
-			t0.Text = "Register";
-			t0.Hint = "Click to register your copy of STL Import for SpaceClaim";
-			t0.Journal = false;
-			t0.Image = (System.Drawing.Image)Resources.GetObject("Register");
-			t0.Updating += new EventHandler<EventArgs>(Register_Updating);
-			t0.Executing += new EventHandler<EventArgs>(Register_Executing);
+			Command command = Command.Create("STLImport.Register");
+			command.Text = "Register";
+			command.Hint = "Click to register your copy of STL Import for SpaceClaim";
+			command.Journal = false;
+			command.Image = (System.Drawing.Image)Resources.GetObject("Register");
+			command.Updating += new EventHandler<EventArgs>(Register_Updating);
+			command.Executing += new EventHandler<EventArgs>(Register_Executing);
 		}
 
 		private void InitializeAbout()
 		{
-			Command t0 = Command.Create("STLImport.About");
-			t0.Text = "About";
-			t0.Hint = "Click to display the STL Import for SpaceClaim about box";
-			t0.Journal = false;
-			t0.Image = (System.Drawing.Image)Resources.GetObject("About");
-			t0.Updating += new EventHandler<EventArgs>(About_Updating);
-			t0.Executing += new EventHandler<EventArgs>(About_Executing);
+			Command command = Command.Create("STLImport.About");
+			command.Text = "About";
+			command.Hint = "Click to display the STL Import for SpaceClaim about box";
+			command.Journal = false;
+			command.Image = (System.Drawing.Image)Resources.GetObject("About");
+			command.Updating += new EventHandler<EventArgs>(About_Updating);
+			command.Executing += new EventHandler<EventArgs>(About_Executing);
 		}
 
 		private static ResourceManager resourceManager;
